@@ -10,7 +10,6 @@ using System.Web.UI.HtmlControls;
 using System.Collections.Generic;
 
 using Telerik.Web.UI;
-using Telerik.Web.UI.Upload;
 using COMPONENTS.Data;
 
 using zentatro;

@@ -10,8 +10,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using zentatro;
 using zentatro.DataProviders;
-using zentatro.DataProviders.Base;
-using zentatro.Data.Engines.GCMDB;
 using COMPONENTS.Data;
 using Telerik.Web;
 using Telerik.Web.UI;
