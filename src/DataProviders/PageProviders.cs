@@ -1,35 +1,31 @@
-using System;
-
 namespace zentatro.DataProviders
 {
-	public class Listagem_de_FornecedoresPageProvider : GeneralPageProvider
+	/// <summary>
+	/// The provider of a listing page: its main provider and the one of its repeater, over one table.
+	/// </summary>
+	public class RepeaterPageProvider : GeneralPageProvider
 	{
 		public GeneralProvider Repeater1RepeaterProvider;
 
-		public Listagem_de_FornecedoresPageProvider(IGeneralDataProvider Page) : base(Page, "tb_fornecedor", "FOR_ID")
+		public RepeaterPageProvider(IGeneralDataProvider Page, string TableName, string KeyName) : base(Page, TableName, KeyName)
 		{
-			Repeater1RepeaterProvider = new GeneralProvider(new GeneralDataProvider(Page.Dao, "tb_fornecedor", "FOR_ID"));
+			Repeater1RepeaterProvider = new GeneralProvider(new GeneralDataProvider(Page.Dao, TableName, KeyName));
 		}
 	}
 
-	public class Almoxarifado___ListagemPageProvider : GeneralPageProvider
+	public class Listagem_de_FornecedoresPageProvider : RepeaterPageProvider
 	{
-		public GeneralProvider Repeater1RepeaterProvider;
-
-		public Almoxarifado___ListagemPageProvider(IGeneralDataProvider Page) : base(Page, "tb_almoxarifado", "ALM_ID")
-		{
-			Repeater1RepeaterProvider = new GeneralProvider(new GeneralDataProvider(Page.Dao, "tb_almoxarifado", "ALM_ID"));
-		}
+		public Listagem_de_FornecedoresPageProvider(IGeneralDataProvider Page) : base(Page, "tb_fornecedor", "FOR_ID") { }
 	}
 
-	public class Controle_de_Estoque___ConsultaPageProvider : GeneralPageProvider
+	public class Almoxarifado___ListagemPageProvider : RepeaterPageProvider
 	{
-		public GeneralProvider Repeater1RepeaterProvider;
+		public Almoxarifado___ListagemPageProvider(IGeneralDataProvider Page) : base(Page, "tb_almoxarifado", "ALM_ID") { }
+	}
 
-		public Controle_de_Estoque___ConsultaPageProvider(IGeneralDataProvider Page) : base(Page, "tb_estoque", "ESTOQUE_ID")
-		{
-			Repeater1RepeaterProvider = new GeneralProvider(new GeneralDataProvider(Page.Dao, "tb_estoque", "ESTOQUE_ID"));
-		}
+	public class Controle_de_Estoque___ConsultaPageProvider : RepeaterPageProvider
+	{
+		public Controle_de_Estoque___ConsultaPageProvider(IGeneralDataProvider Page) : base(Page, "tb_estoque", "ESTOQUE_ID") { }
 	}
 
 	public class Listagem_Geral_de_FornecedoresPageProvider : GeneralPageProvider
