@@ -2,6 +2,7 @@
 <!DOCTYPE html>
 <html>
 <head id="Head1" runat="server">
+	<meta charset="utf-8" />
 	<title>Almoxarifado - Listagem</title>
 	<script type="text/javascript" src="Scripts/zentatro.js"></script>
 </head>
