@@ -105,18 +105,23 @@ namespace zentatro.DataProviders
 			set { _Item = value; }
 		}
 
+		private string Table
+		{
+			get { return Dao.PoeColAspas(TableName); }
+		}
+
 		private string From
 		{
 			get
 			{
 				string Filter = string.Join(" AND ", new string[] { InitialFilter, FiltroAtual }.Where(f => !string.IsNullOrEmpty(f)).Select(f => "(" + f + ")"));
-				return " FROM " + Dao.PoeColAspas(TableName) + (Filter == "" ? "" : " WHERE " + Filter);
+				return " FROM " + Table + (Filter == "" ? "" : " WHERE " + Filter);
 			}
 		}
 
 		public GeneralDataProviderItem NewItem()
 		{
-			return new GeneralDataProviderItem(Dao.Select("SELECT *" + " FROM " + Dao.PoeColAspas(TableName) + " LIMIT 0").Columns);
+			return new GeneralDataProviderItem(Dao.Select("SELECT * FROM " + Table + " LIMIT 0").Columns);
 		}
 
 		public void PrepareSelectCountCommands()
@@ -153,7 +158,7 @@ namespace zentatro.DataProviders
 
 		public void FindRecord(Dictionary<string, object> Values)
 		{
-			DataTable Rows = Dao.Select("SELECT * FROM " + Dao.PoeColAspas(TableName) + " WHERE " +
+			DataTable Rows = Dao.Select("SELECT * FROM " + Table + " WHERE " +
 				string.Join(" AND ", Values.Select(v => Dao.PoeColAspas(v.Key) + " = " + Dao.ToSql(v.Value))));
 			if (Rows.Rows.Count > 0)
 				LocateRecordByRow(Rows.Rows[0]);
@@ -162,19 +167,19 @@ namespace zentatro.DataProviders
 		public void InsertItem(GeneralDataProviderItem Item)
 		{
 			List<GeneralDataProviderField> Fields = Item.Fields.Values.Where(f => f.Value != null).ToList();
-			Dao.Execute("INSERT INTO " + Dao.PoeColAspas(TableName) + " (" + string.Join(", ", Fields.Select(f => Dao.PoeColAspas(f.Name))) +
+			Dao.Execute("INSERT INTO " + Table + " (" + string.Join(", ", Fields.Select(f => Dao.PoeColAspas(f.Name))) +
 				") VALUES (" + string.Join(", ", Fields.Select(f => Dao.ToSql(f.Value))) + ")");
 		}
 
 		public void UpdateItem(GeneralDataProviderItem Item, Hashtable OldValues)
 		{
-			Dao.Execute("UPDATE " + Dao.PoeColAspas(TableName) + " SET " +
+			Dao.Execute("UPDATE " + Table + " SET " +
 				string.Join(", ", Item.Fields.Values.Select(f => Dao.PoeColAspas(f.Name) + " = " + Dao.ToSql(f.Value))) + KeyFilter(OldValues));
 		}
 
 		public void DeleteItem(Hashtable OldValues)
 		{
-			Dao.Execute("DELETE FROM " + Dao.PoeColAspas(TableName) + KeyFilter(OldValues));
+			Dao.Execute("DELETE FROM " + Table + KeyFilter(OldValues));
 		}
 
 		private string KeyFilter(Hashtable OldValues)
