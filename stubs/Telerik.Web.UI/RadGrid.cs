@@ -288,7 +288,9 @@ namespace Telerik.Web.UI
 				case "Delete":
 					if (DeleteCommand != null)
 						DeleteCommand(this, e);
-					return;
+					if (e.Canceled)
+						return;
+					break;
 			}
 			Rebind();
 		}

@@ -89,6 +89,7 @@ namespace zentatro.Tests
 
 			Web.PostBack(Pager(Web, "Last"));
 			Assert.Equal(new[] { "Fornecedor 11", "Novo" }, Names(Web));
+			Web.PostBack("Grid1$i0$c");
 			Web.PostBack(Rows(Web)[1][0] + "c18");
 			Assert.Equal(new[] { "Fornecedor 11" }, Names(Web));
 			Web.PostBack(Rows(Web)[0][0] + "c18");
