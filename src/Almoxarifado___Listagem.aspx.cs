@@ -623,7 +623,7 @@ namespace zentatro.DataPages
 					int IndTC = TargetCtl.LastIndexOf("|TargetControl:");
 					if (IndTC > -1)
 					{
-						Ind = TargetCtl.IndexOf("|", IndTC + 1) > -1 ? TargetCtl.IndexOf("|") : TargetCtl.Length - 15 - IndTC;
+						Ind = TargetCtl.IndexOf("|", IndTC + 1) > -1 ? TargetCtl.IndexOf("|", IndTC + 1) - 15 - IndTC : TargetCtl.Length - 15 - IndTC;
 						TargetCtl = TargetCtl.Substring(IndTC + 15, Ind);
 					}
 				}

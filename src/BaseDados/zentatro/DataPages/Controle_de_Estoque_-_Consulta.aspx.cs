@@ -663,7 +663,7 @@ namespace zentatro.DataPages
                     target = (Request["__EVENTARGUMENT"]);
                     int innerControlIndex = target.LastIndexOf("|TargetControl:");
                     if( innerControlIndex > -1 ) {
-                        lastIndex =  target.IndexOf("|",innerControlIndex + 1) > -1 ? target.IndexOf("|") : target.Length - 15 - innerControlIndex;
+                        lastIndex =  target.IndexOf("|",innerControlIndex + 1) > -1 ? target.IndexOf("|",innerControlIndex + 1) - 15 - innerControlIndex : target.Length - 15 - innerControlIndex;
                         target = target.Substring(innerControlIndex+15, lastIndex);
                     }
                 }
