@@ -204,7 +204,7 @@ namespace zentatro.DataPages {
         }
         
         public override void CreateProvider() {
-				PageProvider = new Listagem_Geral_de_FornecedoresPageProvider((zentatro.DataProviders.IGeneralDataProvider) this);
+				PageProvider = new Listagem_Geral_de_FornecedoresPageProvider(this);
         }
         
         /// <summary>
@@ -717,52 +717,52 @@ namespace zentatro.DataPages {
                     case "Contains":
                         if (!string.IsNullOrEmpty(defaultFilter))
                             defaultFilter += " AND ";
-                        defaultFilter += Dao.PoeColAspas(((GridEditableColumn)column).GetActiveDataField()) + " LIKE " + Dao.ToSql("%" + column.CurrentFilterValue + "%",ReplaceDataType(((GridEditableColumn)(GridColumn)column).DataType.Name));
+                        defaultFilter += Dao.PoeColAspas(((GridEditableColumn)column).GetActiveDataField()) + " LIKE " + Dao.ToSql("%" + column.CurrentFilterValue + "%",ReplaceDataType(((GridEditableColumn)column).DataType.Name));
                         break;
                     case "DoesNotContain":
                         if (!string.IsNullOrEmpty(defaultFilter))
                             defaultFilter += " AND ";
-                        defaultFilter += Dao.PoeColAspas(((GridEditableColumn)column).GetActiveDataField()) + " NOT LIKE " + Dao.ToSql("%" + column.CurrentFilterValue + "%",ReplaceDataType(((GridEditableColumn)(GridColumn)column).DataType.Name));
+                        defaultFilter += Dao.PoeColAspas(((GridEditableColumn)column).GetActiveDataField()) + " NOT LIKE " + Dao.ToSql("%" + column.CurrentFilterValue + "%",ReplaceDataType(((GridEditableColumn)column).DataType.Name));
                         break;
                     case "StartsWith":
                         if (!string.IsNullOrEmpty(defaultFilter))
                             defaultFilter += " AND ";
-                        defaultFilter += Dao.PoeColAspas(((GridEditableColumn)column).GetActiveDataField()) + " LIKE " + Dao.ToSql(column.CurrentFilterValue + "%",ReplaceDataType(((GridEditableColumn)(GridColumn)column).DataType.Name));
+                        defaultFilter += Dao.PoeColAspas(((GridEditableColumn)column).GetActiveDataField()) + " LIKE " + Dao.ToSql(column.CurrentFilterValue + "%",ReplaceDataType(((GridEditableColumn)column).DataType.Name));
                         break;
                     case "EndsWith":
                         if (!string.IsNullOrEmpty(defaultFilter))
                             defaultFilter += " AND ";
-                        defaultFilter += Dao.PoeColAspas(((GridEditableColumn)column).GetActiveDataField()) + " LIKE " + Dao.ToSql("%" + column.CurrentFilterValue,ReplaceDataType(((GridEditableColumn)(GridColumn)column).DataType.Name));
+                        defaultFilter += Dao.PoeColAspas(((GridEditableColumn)column).GetActiveDataField()) + " LIKE " + Dao.ToSql("%" + column.CurrentFilterValue,ReplaceDataType(((GridEditableColumn)column).DataType.Name));
                         break;
                     case "EqualTo":
                         if (!string.IsNullOrEmpty(defaultFilter))
                             defaultFilter += " AND ";
-                        defaultFilter += Dao.PoeColAspas(((GridEditableColumn)column).GetActiveDataField()) + " = " + Dao.ToSql(column.CurrentFilterValue,ReplaceDataType(((GridEditableColumn)(GridColumn)column).DataType.Name));
+                        defaultFilter += Dao.PoeColAspas(((GridEditableColumn)column).GetActiveDataField()) + " = " + Dao.ToSql(column.CurrentFilterValue,ReplaceDataType(((GridEditableColumn)column).DataType.Name));
                         break;
                     case "NotEqualTo":
                         if (!string.IsNullOrEmpty(defaultFilter))
                             defaultFilter += " AND ";
-                        defaultFilter += "Not " + ((GridEditableColumn)column).GetActiveDataField() + " = " + Dao.ToSql(column.CurrentFilterValue,ReplaceDataType(((GridEditableColumn)(GridColumn)column).DataType.Name));
+                        defaultFilter += "Not " + ((GridEditableColumn)column).GetActiveDataField() + " = " + Dao.ToSql(column.CurrentFilterValue,ReplaceDataType(((GridEditableColumn)column).DataType.Name));
                         break;
                     case "GreaterThan":
                         if (!string.IsNullOrEmpty(defaultFilter))
                             defaultFilter += " AND ";
-                        defaultFilter += Dao.PoeColAspas(((GridEditableColumn)column).GetActiveDataField()) + " > " + Dao.ToSql(column.CurrentFilterValue, ReplaceDataType(((GridEditableColumn)(GridColumn)column).DataType.Name));
+                        defaultFilter += Dao.PoeColAspas(((GridEditableColumn)column).GetActiveDataField()) + " > " + Dao.ToSql(column.CurrentFilterValue, ReplaceDataType(((GridEditableColumn)column).DataType.Name));
                         break;
                     case "LessThan":
                         if (!string.IsNullOrEmpty(defaultFilter))
                             defaultFilter += " AND ";
-                        defaultFilter += Dao.PoeColAspas(((GridEditableColumn)column).GetActiveDataField()) + " < " + Dao.ToSql(column.CurrentFilterValue,ReplaceDataType(((GridEditableColumn)(GridColumn)column).DataType.Name));
+                        defaultFilter += Dao.PoeColAspas(((GridEditableColumn)column).GetActiveDataField()) + " < " + Dao.ToSql(column.CurrentFilterValue,ReplaceDataType(((GridEditableColumn)column).DataType.Name));
                         break;
                     case "GreaterThanOrEqualTo":
                         if (!string.IsNullOrEmpty(defaultFilter))
                             defaultFilter += " AND ";
-                        defaultFilter += Dao.PoeColAspas(((GridEditableColumn)column).GetActiveDataField()) + " >= " + Dao.ToSql(column.CurrentFilterValue,ReplaceDataType(((GridEditableColumn)(GridColumn)column).DataType.Name));
+                        defaultFilter += Dao.PoeColAspas(((GridEditableColumn)column).GetActiveDataField()) + " >= " + Dao.ToSql(column.CurrentFilterValue,ReplaceDataType(((GridEditableColumn)column).DataType.Name));
                         break;
                     case "LessThanOrEqualTo":
                         if (!string.IsNullOrEmpty(defaultFilter))
                             defaultFilter += " AND ";
-                        defaultFilter += Dao.PoeColAspas(((GridEditableColumn)column).GetActiveDataField()) + " <= " + Dao.ToSql(column.CurrentFilterValue,ReplaceDataType(((GridEditableColumn)(GridColumn)column).DataType.Name));
+                        defaultFilter += Dao.PoeColAspas(((GridEditableColumn)column).GetActiveDataField()) + " <= " + Dao.ToSql(column.CurrentFilterValue,ReplaceDataType(((GridEditableColumn)column).DataType.Name));
                         break;
                     case "IsEmpty":
                         if (!string.IsNullOrEmpty(defaultFilter))
