@@ -432,7 +432,7 @@ namespace zentatro.DataPages
             }
             catch
             {
-                ESTOQUE_IDField = Int64.Parse("0", CultureInfo.CurrentCulture);
+                ESTOQUE_IDField = 0;
             }
             try
             {
@@ -448,7 +448,7 @@ namespace zentatro.DataPages
             }
             catch
             {
-                ESTOQUE_GRUPOField = Int64.Parse("0", CultureInfo.CurrentCulture);
+                ESTOQUE_GRUPOField = 0;
             }
             try
             {
@@ -456,7 +456,7 @@ namespace zentatro.DataPages
             }
             catch
             {
-                ESTOQUE_SUBGRUPOField = Int64.Parse("0", CultureInfo.CurrentCulture);
+                ESTOQUE_SUBGRUPOField = 0;
             }
             try
             {
@@ -488,7 +488,7 @@ namespace zentatro.DataPages
             }
             catch
             {
-                ESTOQUE_FORNECEDORField = Int64.Parse("0", CultureInfo.CurrentCulture);
+                ESTOQUE_FORNECEDORField = 0;
             }
             try
             {
@@ -496,7 +496,7 @@ namespace zentatro.DataPages
             }
             catch
             {
-                ESTOQUE_N_CONTROLEField = Int64.Parse("0", CultureInfo.CurrentCulture);
+                ESTOQUE_N_CONTROLEField = 0;
             }
             try
             {
@@ -504,7 +504,7 @@ namespace zentatro.DataPages
             }
             catch
             {
-                ESTOQUE_N_PATRIMONIOField = Int64.Parse("0", CultureInfo.CurrentCulture);
+                ESTOQUE_N_PATRIMONIOField = 0;
             }
             try
             {
@@ -520,7 +520,7 @@ namespace zentatro.DataPages
             }
             catch
             {
-                ESTOQUE_QTDEField = Int64.Parse("0", CultureInfo.CurrentCulture);
+                ESTOQUE_QTDEField = 0;
             }
             try
             {
@@ -528,7 +528,7 @@ namespace zentatro.DataPages
             }
             catch
             {
-                ESTOQUE_VALORField = Double.Parse("0", CultureInfo.CurrentCulture);
+                ESTOQUE_VALORField = 0;
             }
             try
             {
@@ -536,7 +536,7 @@ namespace zentatro.DataPages
             }
             catch
             {
-                ESTOQUE_MINIMOField = Int64.Parse("0", CultureInfo.CurrentCulture);
+                ESTOQUE_MINIMOField = 0;
             }
             try
             {
@@ -544,7 +544,7 @@ namespace zentatro.DataPages
             }
             catch
             {
-                ESTOQUE_MAXIMOField = Int64.Parse("0", CultureInfo.CurrentCulture);
+                ESTOQUE_MAXIMOField = 0;
             }
             try
             {
@@ -560,7 +560,7 @@ namespace zentatro.DataPages
             }
             catch
             {
-                ESTOQUE_DEPARTAMENTOField = Int64.Parse("0", CultureInfo.CurrentCulture);
+                ESTOQUE_DEPARTAMENTOField = 0;
             }
             PageProvider.AliasVariables.Add("PesquisaValorField", PesquisaValorField);
             PageProvider.AliasVariables.Add("ESTOQUE_IDField", ESTOQUE_IDField);
