@@ -543,6 +543,7 @@ Utility.SetControlTabOnEnter(this.txtPesquisa);
 				}
 				catch (Exception)
 				{
+					throw;
 				}
 			} 
 			catch (Exception ex)
@@ -564,6 +565,7 @@ Utility.SetControlTabOnEnter(this.txtPesquisa);
 				}
 				catch (Exception)
 				{
+					throw;
 				}
 			} 
 			catch (Exception ex)

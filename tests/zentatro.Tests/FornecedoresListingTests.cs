@@ -26,6 +26,11 @@ namespace zentatro.Tests
 			long Id = (long)WebHost.Dao.Select("SELECT FOR_ID FROM tb_fornecedor WHERE FOR_CIDADE = 'Campinas'").Rows[0][0];
 			Assert.Equal(302, Web.Status);
 			Assert.EndsWith("Cadastro_de_Fornecedor.aspx?ParamFor=" + Id, Web.Location);
+
+			WebHost.Dao.Execute("INSERT INTO tb_fornecedor (FOR_ID, FOR_RAZAO_SOCIAL, FOR_CIDADE) VALUES (3000000000, 'Fornecedor 18', 'Itu')");
+			Web = new WebHost().Get("Listagem_de_Fornecedores.aspx").PostBack("Button1", "txtPesquisa", "itu").PostBack("Repeater1$ctl01$Button2");
+			WebHost.Dao.Execute("TRUNCATE TABLE tb_fornecedor");
+			Assert.Contains(">Value was either too large or too small for an Int32.<br/></span>", Web.Body);
 		}
 	}
 }
