@@ -42,6 +42,7 @@ namespace zentatro.DataPages
         protected System.Web.UI.WebControls.Panel Pager1;
         protected Telerik.Web.UI.RadAjaxLoadingPanel ___Form1_AjaxLoading;
         protected Telerik.Web.UI.RadAjaxPanel MainAjaxPanel;
+        protected System.Web.UI.WebControls.Label labError;
         protected System.Web.UI.HtmlControls.HtmlForm Form1;
         protected zentatro.DataProviders.Almoxarifado___ListagemPageProvider PageProvider;
 
@@ -159,6 +160,7 @@ namespace zentatro.DataPages
         protected override void OnInit(EventArgs e)
         {
             AjaxPanel = MainAjaxPanel;
+            ErrorLabel = labError;
 
             if (IsPostBack) AjaxPanel.ResponseScripts.Add("setTimeout(\"InitializeClient();\",100);");
 			if (!PageInsert) DisableEnableContros(false);
@@ -534,6 +536,7 @@ namespace zentatro.DataPages
                 }
                 catch (Exception ex)
                 {
+                    throw;
                 }
             }
             catch (Exception ex)
@@ -568,6 +571,7 @@ namespace zentatro.DataPages
                 }
                 catch (Exception ex)
                 {
+                    throw;
                 }
             }
             catch (Exception ex)

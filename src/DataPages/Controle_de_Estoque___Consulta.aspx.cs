@@ -594,6 +594,7 @@ namespace zentatro.DataPages
            }
             catch (Exception ex)
             {
+                success = false;
                 onError = ex;
             }
 
@@ -614,6 +615,7 @@ namespace zentatro.DataPages
            }
             catch (Exception ex)
             {
+                success = false;
                 onError = ex;
             }
 

@@ -24,6 +24,11 @@ namespace zentatro.Tests
 			Web.PostBack("Repeater1$ctl01$Button2");
 			long Id = (long)WebHost.Dao.Select("SELECT ALM_ID FROM tb_almoxarifado WHERE ALM_REFERENCIA = 'MRT-9'").Rows[0][0];
 			Assert.Contains("<script type=\"text/javascript\">NavigateTargetByReference('Cadastro_de_Almoxarifado.aspx?Param_ALM_ID=" + Id + "','WindowHome'", Web.Body);
+
+			WebHost.Dao.Execute("INSERT INTO tb_almoxarifado (ALM_ID, ALM_DESCRICAO) VALUES (3000000000, 'martelo')");
+			Web.PostBack("Button1", "txtPesquisa", "martelo").PostBack("Repeater1$ctl01$Button2");
+			WebHost.Dao.Execute("TRUNCATE TABLE tb_almoxarifado");
+			Assert.Contains(">Value was either too large or too small for an Int32.<br/></span>", Web.Body);
 		}
 
 		[Fact]
@@ -44,6 +49,11 @@ namespace zentatro.Tests
 			long Id = (long)WebHost.Dao.Select("SELECT ESTOQUE_ID FROM tb_estoque WHERE ESTOQUE_DESCRICAO = 'papel 4'").Rows[0][0];
 			Assert.Equal(302, Web.Status);
 			Assert.EndsWith("Cadastro_de_Estoque.aspx?Param_ID_ESTOQUE=" + Id, Web.Location);
+
+			WebHost.Dao.Execute("INSERT INTO tb_estoque (ESTOQUE_ID, ESTOQUE_DESCRICAO) VALUES (3000000000, 'lapis')");
+			Web = new WebHost().Get("Controle_de_Estoque___Consulta.aspx").PostBack("Button1", "txtPesquisa", "lapis").PostBack("Repeater1$ctl01$Button4");
+			WebHost.Dao.Execute("TRUNCATE TABLE tb_estoque");
+			Assert.Contains(">Value was either too large or too small for an Int32.<br/></span>", Web.Body);
 		}
 	}
 }
